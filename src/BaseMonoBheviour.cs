@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BaseMonoBheviour : MonoBehaviour
+{
+	public virtual void OnButtonClick (GameObject gameObj)
+	{
+	}
+}
